@@ -16,8 +16,8 @@ public class SceneTests {
 	}
 
 	static bool Playing (string name) {
-		Component sound = (Component)Find (name).GetComponent<AudioSource> () ?? Find (name).GetComponent<ParticleSystem> ();
-		return sound is AudioSource ? ((AudioSource)sound).isPlaying : ((ParticleSystem)sound).isPlaying;
+		AudioSource sound = Find (name).GetComponent<AudioSource> ();
+		return sound != null ? sound.isPlaying : Find (name).GetComponent<ParticleSystem> ().isPlaying;
 	}
 
 	static bool RandomPlayed () {
@@ -261,6 +261,7 @@ public class SceneTests {
 		Engine.Run (1.1f);
 		Assert.True (Find ("obj2").GetComponent<BoxCollider> ().isTrigger);
 
+		System.IO.TextWriter output = System.Console.Out;
 		System.IO.StringWriter console = new System.IO.StringWriter ();
 		System.Console.SetOut (console);
 		for (int i = 1; i <= 6; i++) {
@@ -280,6 +281,7 @@ public class SceneTests {
 		Assert.Contains ("ad shown", console.ToString ());
 		Host.Tap ("rateus");
 		Assert.Contains ("rating asked", console.ToString ());
+		System.Console.SetOut (output);
 		Host.Tap ("retry");
 		Assert.Equal (1, Application.loadedLevel);
 
