@@ -53,8 +53,12 @@ public static class Host {
 	}
 
 	public static void Drag (string name, string target) {
+		Drag (name, GameObject.Find (target).transform.position);
+	}
+
+	public static void Drag (string name, Vector3 point) {
 		Engine.Press (GameObject.Find (name).transform.position);
-		Engine.Move (GameObject.Find (target).transform.position);
+		Engine.Move (point);
 		Engine.Step ();
 		Engine.Release ();
 	}

@@ -30,11 +30,19 @@ public class SceneTests {
 		return Find (name).GetComponent<tk2dSprite> ().color.a;
 	}
 
-	static void DragTo (string name, float x, float y) {
-		Engine.Press (Find (name).transform.position);
-		Engine.Move (new Vector3 (x, y, 0f));
-		Engine.Step ();
-		Engine.Release ();
+	/// <summary>
+	/// What Scenes 4 and 5 share: obj1 on its trigger collider, the cracks it rubs, Flare and the hammer obj2.
+	/// </summary>
+	static GameObject CrackScene (string scene, System.Type controller, int cracks) {
+		Application.LoadLevel (scene);
+		Host.Common (scene, controller);
+		GameObject obj1 = Host.Make ("obj1", null, 5f, 4f, null, typeof (CollisionScript), typeof (Draggable), typeof (BoxCollider));
+		obj1.GetComponent<BoxCollider> ().isTrigger = true;
+		for (int i = 1; i <= cracks; i++) Host.Target ("crack" + i, "cracks", -6f + 2 * i, 3f);
+		Host.Make ("Flare", null, 0f, 0f, null, typeof (ParticleSystem)).GetComponent<ParticleSystem> ().Play ();
+		Host.Make ("obj2", null, 6f, -5f, null, typeof (CollisionScript)).transform.localRotation = Quaternion.Euler (0f, 0f, 43.44f);
+		Host.Make ("next", null, 0f, 6f, null);
+		return obj1;
 	}
 
 	static GameObject Sprite (GameObject go, float alpha, params string [] names) {
@@ -84,17 +92,10 @@ public class SceneTests {
 
 	[Fact]
 	public void Scene4_FourCracksRubbedThenTheHammerOnCrack5AndCrack6 () {
-		Application.LoadLevel ("Scene4");
-		Host.Common ("Scene4", typeof (Scene4Controller));
-		GameObject obj1 = Host.Make ("obj1", null, 5f, 4f, null, typeof (CollisionScript), typeof (Draggable), typeof (BoxCollider));
-		obj1.GetComponent<BoxCollider> ().isTrigger = true;
-		for (int i = 1; i <= 4; i++) Host.Target ("crack" + i, "cracks", -6f + 2 * i, 3f);
-		Host.Make ("Flare", null, 0f, 0f, null, typeof (ParticleSystem)).GetComponent<ParticleSystem> ().Play ();
-		Host.Make ("obj2", null, 6f, -5f, null, typeof (CollisionScript)).transform.localRotation = Quaternion.Euler (0f, 0f, 43.44f);
+		GameObject obj1 = CrackScene ("Scene4", typeof (Scene4Controller), 4);
 		Host.Target ("crack5", "dant", -2f, 1f);
 		Host.Target ("crack6", "dant", 1f, -1f);
 		Sprite (Host.Make ("jhola", null, 4f, 1f, null), 1f, "jhola", "jhoola");
-		Host.Make ("next", null, 0f, 6f, null);
 		Engine.Step ();
 
 		for (int i = 1; i <= 4; i++) {
@@ -112,7 +113,7 @@ public class SceneTests {
 		Assert.NotNull (Find ("obj2").GetComponent<Draggable> ());
 		Assert.True (Find ("obj2").GetComponent<BoxCollider> ().isTrigger);
 
-		DragTo ("obj2", 4f, -2f);
+		Host.Drag ("obj2", new Vector3 (4f, -2f, 0f));
 		Engine.Run (1f);
 		Near ("obj2", 4f, -2f);
 		Assert.NotNull (Find ("obj2").GetComponent<Draggable> ());
@@ -140,13 +141,7 @@ public class SceneTests {
 
 	[Fact]
 	public void Scene5_ThreeCracksThreeStrikesAndTheRoofPieceEndTheScene () {
-		Application.LoadLevel ("Scene5");
-		Host.Common ("Scene5", typeof (Scene5Controller));
-		GameObject obj1 = Host.Make ("obj1", null, 5f, 4f, null, typeof (CollisionScript), typeof (Draggable), typeof (BoxCollider));
-		obj1.GetComponent<BoxCollider> ().isTrigger = true;
-		for (int i = 1; i <= 3; i++) Host.Target ("crack" + i, "cracks", -6f + 2 * i, 3f);
-		Host.Make ("Flare", null, 0f, 0f, null, typeof (ParticleSystem)).GetComponent<ParticleSystem> ().Play ();
-		Host.Make ("obj2", null, 6f, -5f, null, typeof (CollisionScript));
+		CrackScene ("Scene5", typeof (Scene5Controller), 3);
 		Host.Target ("crack4", "dant2", -3f, 1f);
 		Host.Target ("crack5", "dant2", 3.5f, 1f);
 		Host.Target ("crack6", "dant2", -4.5f, -1.5f);
@@ -154,7 +149,6 @@ public class SceneTests {
 		Host.Make ("obj3", null, 8f, 3f, null);
 		Host.Make ("roof", "roof", 1.363415f, 1.599635f, null, typeof (CollisionScript), typeof (BoxCollider));
 		Host.Make ("Arrow7", null, 1.4f, 2.4f, null, typeof (tk2dSprite));
-		Host.Make ("next", null, 0f, 6f, null);
 		Engine.Step ();
 
 		for (int i = 1; i <= 3; i++) {
