@@ -154,9 +154,11 @@ public class DrillHammerSceneController : MonoBehaviour {
 	}
 	
 	private void stopdrill(){
-		// The rotation is reset to zero after stopping, since the ping-pong can end at any angle.
+		// The rotation and scale are reset after stopping, since the ping-pongs can end at any
+		// angle and size.
 		iTween.Stop(GameObject.Find("item4"));
 		GameObject.Find("item4").transform.localRotation = Quaternion.Euler(0f,0f,0f);
+		GameObject.Find("item4").transform.localScale = new Vector3(1f,1f,1f);
 		GameObject.Find("drillsound").GetComponent<AudioSource>().Stop();
 		// drillcounter is never reset, so every run after the first takes the exit path and
 		// unlocks btn5.

@@ -124,10 +124,11 @@ public class ScrewSceneController : MonoBehaviour {
 	// hammer
 	public void hammermove(){
 		screwcounter++;
-		// Stops any running tween on obj2 and sets the 43.44 degree tilt before it is sent back or
-		// away.
+		// Stops any running tween on obj2 and sets the 43.44 degree tilt and scale 1 before it is
+		// sent back or away, so the next jellyeffect does not wobble on from a stretched scale.
 		iTween.Stop(GameObject.Find("obj2"));
 		GameObject.Find("obj2").transform.localRotation = Quaternion.Euler(0f,0f,43.44f);
+		GameObject.Find("obj2").transform.localScale = new Vector3(1f,1f,1f);
 		// Calls 1 to 5 send obj2 back to its start spot; the sixth and later calls send it off
 		// screen and call finalbtn.
 		if(screwcounter <=5 ){
