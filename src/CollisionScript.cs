@@ -11,7 +11,7 @@ public class CollisionScript : MonoBehaviour {
 
 	int counter;
 	int crackcounter;
-	string name2;
+	string crackname;
 
 	string screwname;
 
@@ -21,7 +21,7 @@ public class CollisionScript : MonoBehaviour {
 		screwname = string.Empty;
 		counter = 0;
 		crackcounter = 0;
-		name2 = string.Empty;
+		crackname = string.Empty;
 	}
 
 	/// <summary>
@@ -169,7 +169,7 @@ public class CollisionScript : MonoBehaviour {
 			GameObject.Find ("hammersound").GetComponent <AudioSource> ().Play ();
 
 			if (other.gameObject.name == "crack5") {
-				name2 = other.gameObject.transform.name;
+				crackname = other.gameObject.transform.name;
 
 				this.gameObject.transform.localPosition = new Vector2 (-1.99121f, 1.477506f);
 
@@ -182,7 +182,7 @@ public class CollisionScript : MonoBehaviour {
 			}
 		
 			if (other.gameObject.name == "crack6") {
-				name2 = other.gameObject.transform.name;
+				crackname = other.gameObject.transform.name;
 
 				this.gameObject.transform.localPosition = new Vector2 (0.8668699f, -2.540084f);
 				// crack6 is not faded here; after 3 s changesprite swaps the sprite and finishes
@@ -203,7 +203,7 @@ public class CollisionScript : MonoBehaviour {
 			iTween.RotateTo (GameObject.Find ("obj2"), iTween.Hash ("z", 0f, "loopType", iTween.LoopType.pingPong, "time", 0.2f, "easeType", iTween.EaseType.linear));
 
 			if (other.gameObject.name == "crack4") {
-				name2 = other.gameObject.transform.name;
+				crackname = other.gameObject.transform.name;
 
 				this.gameObject.transform.localPosition = new Vector2 (-0.5179351f, -0.5401348f);
 
@@ -215,7 +215,7 @@ public class CollisionScript : MonoBehaviour {
 			}
 		
 			if (other.gameObject.name == "crack5") {
-				name2 = other.gameObject.transform.name;
+				crackname = other.gameObject.transform.name;
 				this.gameObject.transform.localPosition = new Vector2 (2.266315f, -0.7797628f);
 				while (GameObject.Find ("clear2").gameObject.GetComponent <tk2dSprite> ().color.a <= 1f) {
 					GameObject.Find ("clear2").GetComponent <tk2dSprite> ().color = new Color (1f, 1f, 1f, GameObject.Find ("clear2").GetComponent <tk2dSprite> ().color.a + 0.05f);
@@ -225,7 +225,7 @@ public class CollisionScript : MonoBehaviour {
 			}
 		
 			if (other.gameObject.name == "crack6") {
-				name2 = other.gameObject.transform.name;
+				crackname = other.gameObject.transform.name;
 				this.gameObject.transform.localPosition = new Vector2 (-0.6200551f, -2.210598f);
 				while (GameObject.Find ("clear3").gameObject.GetComponent <tk2dSprite> ().color.a <= 1f) {
 					GameObject.Find ("clear3").GetComponent <tk2dSprite> ().color = new Color (1f, 1f, 1f, GameObject.Find ("clear3").GetComponent <tk2dSprite> ().color.a + 0.05f);
@@ -298,7 +298,7 @@ public class CollisionScript : MonoBehaviour {
 	/// </summary>
 	void stophammer ()
 	{
-		Destroy (GameObject.Find (name2).GetComponent <BoxCollider> ());
+		Destroy (GameObject.Find (crackname).GetComponent <BoxCollider> ());
 		GameObject.Find ("hammersound").GetComponent <AudioSource> ().Stop ();
 		iTween.Stop (GameObject.Find ("obj2"));
 		GameObject.Find ("obj2").transform.localRotation = Quaternion.Euler (0f, 0f, 43.44f);
@@ -311,7 +311,7 @@ public class CollisionScript : MonoBehaviour {
 	/// </summary>
 	void stophammer2 ()
 	{
-		Destroy (GameObject.Find (name2).GetComponent <BoxCollider> ());
+		Destroy (GameObject.Find (crackname).GetComponent <BoxCollider> ());
 		GameObject.Find ("hammersound").GetComponent <AudioSource> ().Stop ();
 		iTween.Stop (GameObject.Find ("obj2"));
 		GameObject.Find ("obj2").transform.localRotation = Quaternion.Euler (0f, 0f, 43.44f);
