@@ -39,9 +39,9 @@ public class CollisionScript : MonoBehaviour {
 			Destroy (this.gameObject.GetComponent <Draggable> ());
 			// The first child of the target is the hint animation; it is paused and parked at
 			// (100, 100) to move it off screen.
-			string drillname = other.gameObject.transform.GetChild (0).transform.name;
-			iTween.Pause (GameObject.Find (drillname));
-			GameObject.Find (drillname).transform.localPosition = new Vector2 (100, 100);
+			string hintname = other.gameObject.transform.GetChild (0).transform.name;
+			iTween.Pause (GameObject.Find (hintname));
+			GameObject.Find (hintname).transform.localPosition = new Vector2 (100, 100);
 			Destroy (this.gameObject.GetComponent <BoxCollider> ());
 			// Kept so stophammerscene7 can find the screw after the fade finishes.
 			screwname = other.gameObject.transform.name; 
@@ -81,9 +81,9 @@ public class CollisionScript : MonoBehaviour {
 		if (this.gameObject.name == "item5" && other.gameObject.name == "front") {
 			Destroy (this.gameObject.GetComponent <Draggable> ());
 			Destroy (other.gameObject.GetComponent <BoxCollider> ());
-			string hammerchild = other.gameObject.transform.GetChild (0).transform.name;
-			iTween.Pause (GameObject.Find (hammerchild));
-			GameObject.Find (hammerchild).transform.localPosition = new Vector2 (100, 100);
+			string hintname = other.gameObject.transform.GetChild (0).transform.name;
+			iTween.Pause (GameObject.Find (hintname));
+			GameObject.Find (hintname).transform.localPosition = new Vector2 (100, 100);
 			this.gameObject.transform.localPosition = new Vector2 (-1.643592f, -1.714798f);
 			GameObject.Find ("Scene6").GetComponent <DrillHammerSceneController> ().hammermove ();
 
@@ -93,9 +93,9 @@ public class CollisionScript : MonoBehaviour {
 
 			Destroy (this.gameObject.GetComponent <Draggable> ());
 			Destroy (other.gameObject.GetComponent <BoxCollider> ());
-			string drillname = other.gameObject.transform.GetChild (0).transform.name;
-			iTween.Pause (GameObject.Find (drillname));
-			GameObject.Find (drillname).transform.localPosition = new Vector2 (100, 100);
+			string hintname = other.gameObject.transform.GetChild (0).transform.name;
+			iTween.Pause (GameObject.Find (hintname));
+			GameObject.Find (hintname).transform.localPosition = new Vector2 (100, 100);
 			Destroy (this.gameObject.GetComponent <BoxCollider> ());
 
 			if (other.gameObject.name == "col1") {
@@ -160,9 +160,9 @@ public class CollisionScript : MonoBehaviour {
 		}
 
 		if (other.gameObject.tag == "dant" && this.gameObject.transform.name == "obj2") {
-			string name = other.gameObject.transform.GetChild (0).transform.name;
-			iTween.Stop (GameObject.Find (name));
-			GameObject.Find (name).transform.localPosition = new Vector2 (100, 100);
+			string hintname = other.gameObject.transform.GetChild (0).transform.name;
+			iTween.Stop (GameObject.Find (hintname));
+			GameObject.Find (hintname).transform.localPosition = new Vector2 (100, 100);
 			Destroy (this.gameObject.GetComponent <Draggable> ());
 			Destroy (this.gameObject.GetComponent <BoxCollider> ());
 			iTween.RotateTo (GameObject.Find ("obj2"), iTween.Hash ("z", 0f, "loopType", iTween.LoopType.pingPong, "time", 0.2f, "easeType", iTween.EaseType.linear));
@@ -194,9 +194,9 @@ public class CollisionScript : MonoBehaviour {
 			}
 		}
 		if (other.gameObject.tag == "dant2" && this.gameObject.transform.name == "obj2") {
-			string name = other.gameObject.transform.GetChild (0).transform.name;
-			iTween.Stop (GameObject.Find (name));
-			GameObject.Find (name).transform.localPosition = new Vector2 (100, 100);
+			string hintname = other.gameObject.transform.GetChild (0).transform.name;
+			iTween.Stop (GameObject.Find (hintname));
+			GameObject.Find (hintname).transform.localPosition = new Vector2 (100, 100);
 			GameObject.Find ("hammersound").GetComponent <AudioSource> ().Play ();
 			Destroy (this.gameObject.GetComponent <Draggable> ());
 			Destroy (this.gameObject.GetComponent <BoxCollider> ());
@@ -251,9 +251,9 @@ public class CollisionScript : MonoBehaviour {
 				other.gameObject.GetComponent <tk2dSprite> ().color = new Color (1f, 1f, 1f, other.gameObject.GetComponent <tk2dSprite> ().color.a - 0.01f);
 			} else {
 				crackcounter = crackcounter + 1;
-				string name = other.gameObject.transform.GetChild (0).transform.name;
-				iTween.Stop (GameObject.Find (name));
-				GameObject.Find (name).transform.localPosition = new Vector2 (100, 100);
+				string hintname = other.gameObject.transform.GetChild (0).transform.name;
+				iTween.Stop (GameObject.Find (hintname));
+				GameObject.Find (hintname).transform.localPosition = new Vector2 (100, 100);
 				// Removing the crack's collider ends OnTriggerStay for it, so each crack is
 				// counted once.
 				Destroy (other.gameObject.GetComponent <BoxCollider> ());
