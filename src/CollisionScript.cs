@@ -217,7 +217,7 @@ public class CollisionScript : MonoBehaviour {
 			if (other.gameObject.name == "crack5") {
 				crackname = other.gameObject.transform.name;
 				this.gameObject.transform.localPosition = new Vector2 (2.266315f, -0.7797628f);
-				while (GameObject.Find ("clear2").gameObject.GetComponent <tk2dSprite> ().color.a <= 1f) {
+				while (GameObject.Find ("clear2").GetComponent <tk2dSprite> ().color.a <= 1f) {
 					GameObject.Find ("clear2").GetComponent <tk2dSprite> ().color = new Color (1f, 1f, 1f, GameObject.Find ("clear2").GetComponent <tk2dSprite> ().color.a + 0.05f);
 					yield return new WaitForSeconds (0.1f);
 				}
@@ -227,7 +227,7 @@ public class CollisionScript : MonoBehaviour {
 			if (other.gameObject.name == "crack6") {
 				crackname = other.gameObject.transform.name;
 				this.gameObject.transform.localPosition = new Vector2 (-0.6200551f, -2.210598f);
-				while (GameObject.Find ("clear3").gameObject.GetComponent <tk2dSprite> ().color.a <= 1f) {
+				while (GameObject.Find ("clear3").GetComponent <tk2dSprite> ().color.a <= 1f) {
 					GameObject.Find ("clear3").GetComponent <tk2dSprite> ().color = new Color (1f, 1f, 1f, GameObject.Find ("clear3").GetComponent <tk2dSprite> ().color.a + 0.05f);
 					yield return new WaitForSeconds (0.1f);
 				}

@@ -8,7 +8,7 @@ public class LoopRotate : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
 	{
-		this.gameObject.transform.Rotate (new Vector3 (0, 0, 00f));
+		this.gameObject.transform.Rotate (new Vector3 (0, 0, 0));
 		iTween.RotateTo (this.gameObject, iTween.Hash (
 				"z", -1080f, "loopType", iTween.LoopType.loop,
 				"speed", 45f,

@@ -41,8 +41,6 @@ namespace UnityEngine {
 			Engine.objects.Add (this);
 		}
 
-		public GameObject gameObject { get { return this; } }
-
 		public static GameObject Find (string name) {
 			return Engine.objects.Find (o => o.name == name);
 		}
